@@ -21,4 +21,14 @@ public class carScript : MonoBehaviour {
 		yield return new WaitForSeconds (1);
 		noResetFlag = false;
 	}
+
+	/// <summary>
+	/// The finish line is a trigger tagged "finish"; the first contact ends the mission.
+	/// </summary>
+	void OnTriggerEnter (Collider other) {
+		if (other.tag == "finish" && !gameplayControl.FINISH) {
+			gameplayControl.FINISH = true;
+			((gameplayControl)FindObjectOfType (typeof (gameplayControl))).finish ();
+		}
+	}
 }

@@ -305,6 +305,12 @@ public class gameplayControl : MonoBehaviour {
 				((carScript)car.gameObject.GetComponent(typeof(carScript))).noResetFlag = true;
 			}
 		}
+		// The camera-angle window can be opened only while the mission runs.
+		if (!START && !FINISH && !PAUSE) {
+			if (GUI.Button (new Rect (3 * Screen.height / 20 + 2 * Screen.height / 10, Screen.height / 20, Screen.height / 10, Screen.height / 10), btn_cf)) {
+				VIEW = true;
+			}
+		}
 		timeDisplay = minutes + ":" + secondsDisp;
 		GUILayout.BeginArea (new Rect (0, 10, Screen.width, Screen.height / 15));
 		GUILayout.BeginHorizontal ();

@@ -52,6 +52,12 @@ static class Game {
 		Engine.Frames (2);
 	}
 
+	/// <summary>Object b's collider reaches object a, as the example's touch command reports it.</summary>
+	public static void Touch (string a, string b) {
+		Engine.Find (a).SendMessage ("OnTriggerEnter", Engine.Find (b).GetComponent<Collider> ());
+		Engine.Frame ();
+	}
+
 	public static bool Shows (string line) {
 		return Engine.screen.Contains (line);
 	}
