@@ -83,7 +83,7 @@ public class MenuTests {
 		Assert.Equal (4, Engine.screen.Count (l => l == "box Select"));
 		Game.Click ("Select", 1);
 		Assert.Equal (4, Engine.screen.Count (l => l == "box Locked"));
-		Assert.DoesNotContain ("[", Engine.screen.Last ().Replace ("[6] button ", ""));
+		Assert.DoesNotContain (Engine.screen, l => l.EndsWith ("btn_next"));
 		Game.Click ("btn_back");
 		Assert.True (Game.Shows ("box Chapter 1"));
 		Game.Click ("btn_back");
