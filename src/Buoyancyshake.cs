@@ -10,15 +10,20 @@ public class Buoyancyshake : MonoBehaviour
 	public float speedz = 1f;
 	public float amountz = 2f;
 	public float smooth = 0.5f;
+	float startY;
+
+	void Start ()
+	{
+		startY = transform.position.y;
+	}
 
 	public virtual void Update ()
 	{
 		Quaternion vOutput;
 		
-		// The offset is added to the current height every frame, so the object moves up and down
-		// around its start height. amounty is in hundredths; for example, 1 gives at most 0.01 per
-		// frame.
-		float vHeightOffset = transform.position.y + Mathf.Sin(Time.time * speedy)*amounty/100;
+		// The offset is added to the start height, so the object moves up and down around it.
+		// amounty is in hundredths; for example, 1 gives at most 0.01 either way.
+		float vHeightOffset = startY + Mathf.Sin(Time.time * speedy)*amounty/100;
 		transform.position = new Vector3(transform.position.x, vHeightOffset, transform.position.z);
 			
 		vOutput = transform.rotation * Quaternion.Euler ( Mathf.Sin(Time.time * speedx) * amountx,0, Mathf.Sin(Time.time * speedz) * amountz);

@@ -259,8 +259,8 @@ public class SmartWaterBrain : MonoBehaviour
 		int  i = 0;
 		// Resources.Load returns null for a missing path, and that null is what LateUpdate checks
 		// to decide whether to call this method again.
-		for( i = 0;i<pathmaterial.Length-1;i++) storedmaterialwater[i] =  (Material) Resources.Load(pathmaterial[i], typeof(Material));
-		for( i = 0;i<pathsu.Length-1;i++) storedmaterialunder[i] =  (Material) Resources.Load(pathsu[i], typeof(Material));
+		for( i = 0;i<pathmaterial.Length;i++) storedmaterialwater[i] =  (Material) Resources.Load(pathmaterial[i], typeof(Material));
+		for( i = 0;i<pathsu.Length;i++) storedmaterialunder[i] =  (Material) Resources.Load(pathsu[i], typeof(Material));
 
 		if (statusunderwater == taa) {	
 			
@@ -330,9 +330,6 @@ public class SmartWaterBrain : MonoBehaviour
 
 
 
-
-		movexi=movexi+movex/10000;
-		moveyi=moveyi+movey/10000;
 
 
 		index=(int)(((Time.time)*framesPerSecond) %((caustics.Length)));

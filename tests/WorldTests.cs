@@ -24,10 +24,10 @@ public class WorldTests {
 		Game.Start ();
 		Game.Mission ("drl_1_1");
 		Transform buoy = Engine.Find ("buoy").transform;
-		float y = buoy.position.y;
 		Quaternion rotation = buoy.rotation;
-		Engine.Frame ();
-		Assert.Equal (y + Mathf.Sin (Time.time) / 100, buoy.position.y, 5);
+		Engine.Frames (60);
+		// Around the scene's start height, 0, whatever the frame rate.
+		Assert.Equal (Mathf.Sin (Time.time) / 100, buoy.position.y, 5);
 		Assert.NotEqual (rotation, buoy.rotation);
 	}
 
@@ -67,6 +67,8 @@ public class WorldTests {
 		Engine.Frames (6);
 		Assert.True (material.GetFloat ("_MovX") > moved);
 		Assert.Same (water.caustics [water.index], material.GetTexture ("_Caustics"));
+		// The last underwater preset is loaded too.
+		water.watertype = 14;
 		SmartWaterBrain.statusunderwater = true;
 		Engine.Frame ();
 		SmartWaterBrain.statusunderwater = false;
