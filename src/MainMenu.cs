@@ -397,8 +397,8 @@ public class mainMenu : MonoBehaviour
 				
 				GUILayout.FlexibleSpace();
 				// Page 1 shows five levels. Page 2 shows the remainder, e.g. with 8 levels:
-				// 6-1*(5-3)=4, so a runs 1 to 3 and covers levels 6 to 8.
-				for (int a=1; a < (6-(levelsPage-1)*(5-DATA.chapterLevels[chapterSelection]%5)); a++)
+				// 6-1*(10-8)=4, so a runs 1 to 3 and covers levels 6 to 8.
+				for (int a=1; a < (6-(levelsPage-1)*(10-DATA.chapterLevels[chapterSelection])); a++)
 				{
 					GUILayout.BeginVertical(GUILayout.Width(Screen.width/8),GUILayout.Height(3*Screen.height/5));
 					GUILayout.FlexibleSpace();
@@ -542,8 +542,8 @@ public class mainMenu : MonoBehaviour
 	/// </summary>
 	string displayTime(float t)
 	{
-		int displayMin = (int) (t/60);
-		float displaySec = t%60;
+		int displayMin = (int) (Mathf.Round(t*10)/600);
+		float displaySec = Mathf.Round(t*10)%600/10;
 		displaySec = Mathf.Round(displaySec*10)/10;
 		
 		string displaySecStr = displaySec.ToString();

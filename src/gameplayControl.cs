@@ -88,8 +88,8 @@ public class gameplayControl : MonoBehaviour {
 	{
 		// Time.deltaTime is scaled, so the clock stops by itself when timeScale is 0 during pause.
 		gameTime = gameTime + Time.deltaTime * 1.0f;
-		minutes = (int)(gameTime / 60);
-		seconds = gameTime % 60;
+		minutes = (int)(Mathf.Round (gameTime * 10) / 600);
+		seconds = Mathf.Round (gameTime * 10) % 600 / 10;
 		// Rounds to tenths, e.g. gameTime 83.47 gives minutes 1 and seconds 23.5, shown as
 		// "1:23.5".
 		seconds = Mathf.Round (seconds * 10) / 10;

@@ -117,6 +117,13 @@ public class MenuTests {
 		Assert.Equal (2, Engine.screen.Count (l => l.EndsWith ("btn_back")));
 		Game.Click ("Select", 2);
 		Assert.Equal ("drl_1_8", DATA.levelToLoad);
+		// A chapter of ten levels shows five on each page.
+		Game.Start ();
+		DATA.chapterLevels [1] = 10;
+		Game.Click ("btn_play");
+		Game.Click ("Select");
+		Game.Click ("btn_next");
+		Assert.Equal (5, Engine.screen.Count (l => l == "box Locked"));
 	}
 
 	[Fact]
