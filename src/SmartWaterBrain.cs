@@ -331,6 +331,9 @@ public class SmartWaterBrain : MonoBehaviour
 
 
 
+		movexi=movexi+movex/10000;
+		moveyi=moveyi+movey/10000;
+
 
 		index=(int)(((Time.time)*framesPerSecond) %((caustics.Length)));
 		causticsTexture = caustics[index] as Texture2D;
