@@ -174,7 +174,9 @@ public class SmartWaterBrain : MonoBehaviour
     /// Underwater material paths, indexed by watertype just like pathmaterial, so both lists must
     /// cover every watertype in use.
     /// </summary>
-    string[] pathsu = new string[15]{
+    string[] pathsu = new string[17]{
+		"Materials Private/Under/SmartwaterUnderGL2",
+		"Materials Private/Under/SmartwaterUnderGL2",
 		"Materials Private/Under/SmartwaterUnderGL2",
 		"Materials Private/Under/SmartwaterUnderGL2",
 		"Materials Private/Under/SmartwaterUnderGL2",

@@ -67,8 +67,8 @@ public class WorldTests {
 		Engine.Frames (6);
 		Assert.True (material.GetFloat ("_MovX") > moved);
 		Assert.Same (water.caustics [water.index], material.GetTexture ("_Caustics"));
-		// The last underwater preset is loaded too.
-		water.watertype = 14;
+		// The last preset has an underwater material too, and it is loaded.
+		water.watertype = 16;
 		SmartWaterBrain.statusunderwater = true;
 		Engine.Frame ();
 		SmartWaterBrain.statusunderwater = false;
