@@ -253,18 +253,15 @@ public class SmartWaterBrain : MonoBehaviour
 	/// </summary>
 	public virtual void InitShaders(){
 
-		bool taa =true;
-
 		// store material for comparaison later
 		storedmaterialwater = new Material[pathmaterial.Length + 1];
 		storedmaterialunder = new Material[pathmaterial.Length + 1];
-		int  i = 0;
 		// Resources.Load returns null for a missing path, and that null is what LateUpdate checks
 		// to decide whether to call this method again.
-		for( i = 0;i<pathmaterial.Length;i++) storedmaterialwater[i] =  (Material) Resources.Load(pathmaterial[i], typeof(Material));
-		for( i = 0;i<pathsu.Length;i++) storedmaterialunder[i] =  (Material) Resources.Load(pathsu[i], typeof(Material));
+		for(int i = 0;i<pathmaterial.Length;i++) storedmaterialwater[i] =  (Material) Resources.Load(pathmaterial[i], typeof(Material));
+		for(int i = 0;i<pathsu.Length;i++) storedmaterialunder[i] =  (Material) Resources.Load(pathsu[i], typeof(Material));
 
-		if (statusunderwater == taa) {	
+		if (statusunderwater == true) {	
 			
 			// When materialindependant is set, the material assigned by the user is kept, even
 			// underwater.
