@@ -87,7 +87,7 @@ public class gameplayControl : MonoBehaviour {
 	public void countTime()
 	{
 		// Time.deltaTime is scaled, so the clock stops by itself when timeScale is 0 during pause.
-		gameTime = gameTime + Time.deltaTime * 1.0f;
+		gameTime = gameTime + Time.deltaTime;
 		minutes = (int)(Mathf.Round (gameTime * 10) / 600);
 		seconds = Mathf.Round (gameTime * 10) % 600 / 10;
 		// Rounds to tenths, e.g. gameTime 83.47 gives minutes 1 and seconds 23.5, shown as
@@ -327,7 +327,7 @@ public class gameplayControl : MonoBehaviour {
 			GUILayout.FlexibleSpace();
 			// Min 1 and max 0 put 1 at the top; the cast to int truncates, so only a thumb at the
 			// very top keeps gear 1.
-			sldGear = (int)GUILayout.VerticalSlider ((float)sldGear, 1, 0, GUILayout.Width (Screen.width / 15), GUILayout.Height (Screen.height / 3.75f));
+			sldGear = (int)GUILayout.VerticalSlider (sldGear, 1, 0, GUILayout.Width (Screen.width / 15), GUILayout.Height (Screen.height / 3.75f));
 			GUILayout.FlexibleSpace();
 			GUILayout.EndVertical();
 			GUILayout.EndHorizontal();
@@ -338,7 +338,7 @@ public class gameplayControl : MonoBehaviour {
 			GUILayout.BeginHorizontal();
 			GUILayout.BeginVertical();
 			GUILayout.FlexibleSpace();
-			sldGear = (int)GUILayout.VerticalSlider ((float)sldGear, 1, 0, GUILayout.Width (Screen.width / 15), GUILayout.Height (Screen.height / 3.75f));
+			sldGear = (int)GUILayout.VerticalSlider (sldGear, 1, 0, GUILayout.Width (Screen.width / 15), GUILayout.Height (Screen.height / 3.75f));
 			GUILayout.FlexibleSpace();
 			GUILayout.EndVertical();
 			GUILayout.EndHorizontal();
@@ -357,11 +357,10 @@ public class gameplayControl : MonoBehaviour {
 	/// </summary>
 	public int calcScore()
 	{
-		var levelScore = 0;
-		levelScore = (int)gameTime;
+		int levelScore = (int)gameTime;
 		levelScore = levelScore * 10;
 		if (levelScore < 71000) {
-			return (int)(72000 - levelScore);
+			return 72000 - levelScore;
 		} else {
 			return 1000;
 		}
