@@ -317,13 +317,13 @@ public class SmartWaterBrain : MonoBehaviour
 
 		// Flipbook frame from elapsed time. With Time.time = 2.35, framesPerSecond = 10 and 4
 		// caustics: 23.5 % 4 = 3.5, giving frame 3. An empty array causes an index error here.
-		index=(int)(((Time.time)*framesPerSecond) %((caustics.Length)));
+		index=(int)(Time.time*framesPerSecond % caustics.Length);
 		causticsTexture = caustics[index] as Texture2D;
 
 
 		// The surface texture advances 20 times slower than the caustics. The modulus uses
 		// Length-1, so index1+1 below stays in range; mainwater needs at least two entries.
-		index1=(int)(((Time.time)*framesPerSecond/20) %((mainwater.Length-1)));
+		index1=(int)(Time.time*framesPerSecond/20 % (mainwater.Length-1));
 		maintexTexture = mainwater[index1] as Texture2D;
 
 
@@ -334,17 +334,17 @@ public class SmartWaterBrain : MonoBehaviour
 		moveyi=moveyi+movey/10000;
 
 
-		index=(int)(((Time.time)*framesPerSecond) %((caustics.Length)));
+		index=(int)(Time.time*framesPerSecond % caustics.Length);
 		causticsTexture = caustics[index] as Texture2D;
 
 
-		index1=(int)(((Time.time)*framesPerSecond/20) %((mainwater.Length-1)));
+		index1=(int)(Time.time*framesPerSecond/20 % (mainwater.Length-1));
 		maintexTexture = mainwater[index1] as Texture2D;
 
 
 		// The fractional part of the same clock (0 to 1) is passed as _Mix to cross-fade from
 		// mainwater[index1] to mainwater[index1+1].
-		indexf1=(((Time.time)*framesPerSecond/20)) %((1));
+		indexf1=Time.time*framesPerSecond/20 % 1;
 		maintexTexture1 = mainwater[index1+1] as Texture2D;
 
 
