@@ -10,7 +10,7 @@ public class gameLoad : MonoBehaviour {
 	/// </summary>
 	public IEnumerator Start () {
 		menuSkin.label.fontSize = Screen.width / 34;
-		if (!(Application.isEditor)) {
+		if (!Application.isEditor) {
 			AppLovin.InitializeSdk ();
 			AppLovin.SetHasUserConsent ("false");
 			AppLovin.SetIsAgeRestrictedUser ("true");
