@@ -132,7 +132,6 @@ namespace UnityEngine {
 		public Quaternion rotation = Quaternion.identity;
 
 		public Vector3 localPosition { get { return position; } set { position = value; } }
-		public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Vector3 TransformPoint (Vector3 point) {

@@ -52,9 +52,7 @@ namespace UnityEngine {
 		public void SetTexture (string name, Texture value) { values [name] = value; }
 		public Texture GetTexture (string name) { return Get<Texture> (name); }
 		public void SetColor (string name, Color value) { values [name] = value; }
-		public Color GetColor (string name) { return Get<Color> (name); }
 		public void SetVector (string name, Vector4 value) { values [name] = value; }
-		public Vector4 GetVector (string name) { return Get<Vector4> (name); }
 		public void SetTextureScale (string name, Vector2 value) { values [name + " scale"] = value; }
 	}
 
