@@ -11,7 +11,7 @@ public static class DATA {
 	public static int optSteerMode = PlayerPrefs.GetInt ("optSteerMode", 1);
 	public static int lastLevel = PlayerPrefs.GetInt ("lastLevel", 1);
 	// A record of 0 means the level has no time yet.
-	public static float[] levelRecord = PlayerPrefsX.GetFloatArray ("levelRecord").Length == 21 ? PlayerPrefsX.GetFloatArray ("levelRecord") : new float[21];
+	public static float[] levelRecord = PlayerPrefsX.GetFloatArray ("levelRecord", 0, 21);
 
 	// Floats, so that adLC/menuLC gives the fraction of menu visits that showed an ad.
 	public static float menuLC = 0;

@@ -10,11 +10,11 @@ public static class PlayerPrefsX {
 		PlayerPrefs.SetString (key, string.Join (";", floatArray.Select (f => f.ToString ("R", CultureInfo.InvariantCulture))));
 	}
 
-	/// <summary>An empty array when the key was never saved.</summary>
-	public static float[] GetFloatArray (string key) {
+	/// <summary>defaultSize entries of defaultValue when the key was never saved.</summary>
+	public static float[] GetFloatArray (string key, float defaultValue, int defaultSize) {
 		string saved = PlayerPrefs.GetString (key, "");
 		if (saved == "")
-			return new float[0];
+			return Enumerable.Repeat (defaultValue, defaultSize).ToArray ();
 		return saved.Split (';').Select (s => float.Parse (s, CultureInfo.InvariantCulture)).ToArray ();
 	}
 }

@@ -105,7 +105,7 @@ public class MissionTests {
 		string clock = Engine.screen.First (l => l.StartsWith ("label 0:"));
 		Assert.True (gameplayControl.FINISH && Game.Shows ("label New record!"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("lastLevel"));
-		Assert.Equal (mission.gameTime, PlayerPrefsX.GetFloatArray ("levelRecord") [1]);
+		Assert.Equal (mission.gameTime, PlayerPrefsX.GetFloatArray ("levelRecord", 0, 21) [1]);
 		Engine.Frames (60);
 		Assert.True (Game.Shows (clock));
 		Game.Click ("Next mission");
